@@ -1,5 +1,4 @@
 using System;
-using Microsoft.InformationSecurity.CISF.Security.AuthZServices;
 using Xunit;
 
 namespace Microsoft.InformationSecurity.CISF.Security.AuthZServices.Tests
@@ -15,14 +14,8 @@ namespace Microsoft.InformationSecurity.CISF.Security.AuthZServices.Tests
             var users = new AuthZService().GetUsersInRole("Reader");
 
             Assert.Equal(2, users.Count);
-            var ann = users[0];
-            Assert.Equal(1, ann.PersonId);
-            Assert.Equal("Ann Lee", ann.FullName);
-            Assert.Equal("annlee@example.com", ann.EMailName);
-            Assert.Equal("Ann Lee (CORP)", ann.DisplayName);
-            Assert.Equal(1001, ann.PersonnelNumber);
-            Assert.Equal("ann", ann.Alias);
-            Assert.Null(ann.Roles);
+            AssertIsAnn(users[0]);
+            Assert.Null(users[0].Roles);
             Assert.Equal("bob", users[1].Alias);
         }
 
@@ -45,12 +38,7 @@ namespace Microsoft.InformationSecurity.CISF.Security.AuthZServices.Tests
         {
             var ann = new AuthZService().GetUserInformation(@"CORP\ann");
 
-            Assert.Equal(1, ann.PersonId);
-            Assert.Equal("Ann Lee", ann.FullName);
-            Assert.Equal("annlee@example.com", ann.EMailName);
-            Assert.Equal("Ann Lee (CORP)", ann.DisplayName);
-            Assert.Equal(1001, ann.PersonnelNumber);
-            Assert.Equal("ann", ann.Alias);
+            AssertIsAnn(ann);
             Assert.Equal(new[] { "Admin", "Reader" }, ann.Roles);
         }
 
@@ -64,6 +52,19 @@ namespace Microsoft.InformationSecurity.CISF.Security.AuthZServices.Tests
         public void GetUserInformation_NameWithoutDomain_Throws()
         {
             Assert.Throws<IndexOutOfRangeException>(() => new AuthZService().GetUserInformation("ann"));
+        }
+
+        /// <summary>
+        /// Checks every field of Ann's row in tests/data.sql but her roles.
+        /// </summary>
+        static void AssertIsAnn(User user)
+        {
+            Assert.Equal(1, user.PersonId);
+            Assert.Equal("Ann Lee", user.FullName);
+            Assert.Equal("annlee@example.com", user.EMailName);
+            Assert.Equal("Ann Lee (CORP)", user.DisplayName);
+            Assert.Equal(1001, user.PersonnelNumber);
+            Assert.Equal("ann", user.Alias);
         }
     }
 }
