@@ -52,11 +52,6 @@ namespace Microsoft.InformationSecurity.CISF.Security.AuthZServices
             }
             catch (Exception e)
             {
-                // Event ID and category are both 10, shared by every failure this service logs.
-                int i = 10;
-                short j = (short)i;
-                short s = (short)i;
-
                 StringBuilder sb = new StringBuilder("Error in AuthZService:  ");
                 sb.Append(e.Message);
 
@@ -74,7 +69,8 @@ namespace Microsoft.InformationSecurity.CISF.Security.AuthZServices
 
                 // WriteEntry needs the "AuthZService" event source to exist, or permission to
                 // create it; if that fails, the new exception replaces the one being reported.
-                EventLog.WriteEntry("AuthZService", sb.ToString(), EventLogEntryType.Error, j, s);
+                // Event ID and category are both 10, shared by every failure this service logs.
+                EventLog.WriteEntry("AuthZService", sb.ToString(), EventLogEntryType.Error, 10, 10);
 
                 // Rethrowing with "throw e" resets the stack trace the caller sees to this point;
                 // the original trace survives only in the event log entry.
@@ -107,10 +103,6 @@ namespace Microsoft.InformationSecurity.CISF.Security.AuthZServices
             }
             catch (Exception e)
             {
-                int i = 10;
-                short j = (short)i;
-                short s = (short)i;
-
                 StringBuilder sb = new StringBuilder("Error in AuthZService:  ");
                 sb.Append(e.Message);
 
@@ -126,7 +118,7 @@ namespace Microsoft.InformationSecurity.CISF.Security.AuthZServices
                     sb.Append(e.StackTrace);
                 }
 
-                EventLog.WriteEntry("AuthZService", sb.ToString(), EventLogEntryType.Error, j, s);
+                EventLog.WriteEntry("AuthZService", sb.ToString(), EventLogEntryType.Error, 10, 10);
 
                 // The exception is logged here and then passed on to the caller.
                 throw e;
