@@ -55,7 +55,7 @@ namespace Microsoft.InformationSecurity.CISF.Security.AuthZServices
             }
 
              //Get results from the database:
-            var results = (Collection<object[]>)AuthZDataAccess.GetSqlDataReader(databaseAlias, query);
+            var results = AuthZDataAccess.GetSqlDataReader(databaseAlias, query);
 
             User user = null;
             // Each row must carry PersonId and PersonnelNumber as integer text in columns 0 and 4;
